@@ -108,14 +108,22 @@ public class Race
         Frame();
     }
 
+    public int Released()
+    {
+        return Array.FindAll(cars, c => c.GetComponent<RCCCarControllerV2>().enabled).Length;
+    }
+
+    public int[] Waypoints()
+    {
+        return Array.ConvertAll(cars, c => c.GetComponent<PlayerPositionWayPoints>().waypointCounter);
+    }
+
     public string Show()
     {
-        int released = Array.FindAll(cars, c => c.GetComponent<RCCCarControllerV2>().enabled).Length;
-        int[] waypoints = Array.ConvertAll(cars, c => c.GetComponent<PlayerPositionWayPoints>().waypointCounter);
         string[] signTexts = Array.ConvertAll(signs, s => s.GetComponent<TextMesh>().text);
-        return $"label={go321label.text} label.alpha={go321label.alpha:0.00} startpanel.alpha={startpanel.alpha:0.00} controlspanel.alpha={controlspanel.alpha:0.00} released={released}\n"
+        return $"label={go321label.text} label.alpha={go321label.alpha:0.00} startpanel.alpha={startpanel.alpha:0.00} controlspanel.alpha={controlspanel.alpha:0.00} released={Released()}\n"
             + $"places={Positions.firstposition},{Positions.secondposition},{Positions.thirdposition},{Positions.fourthpositon},{Positions.fifthposition} "
-            + $"signs={string.Join(",", signTexts)} waypoints={string.Join(",", waypoints)} "
+            + $"signs={string.Join(",", signTexts)} waypoints={string.Join(",", Waypoints())} "
             + $"laps={LapCheckPoint.counter},{LapCheckPoint.enemycar1},{LapCheckPoint.enemycar2},{LapCheckPoint.enemycar3},{LapCheckPoint.enemycar4} checkpoints={LapCheckPoint.checkpointcounter}";
     }
 

@@ -18,22 +18,12 @@ public class RaceTests
         race = new Race();
     }
 
-    int Released()
-    {
-        return System.Array.FindAll(race.cars, c => c.GetComponent<RCCCarControllerV2>().enabled).Length;
-    }
-
-    int Waypoints(int car)
-    {
-        return race.cars[car].GetComponent<PlayerPositionWayPoints>().waypointCounter;
-    }
-
     [Fact]
     public void StartPanelFadesInThenCountdownReleasesTheCars()
     {
         race.Wait(1);
         Assert.Equal(1, race.startpanel.alpha, 3);
-        Assert.Equal(0, Released());
+        Assert.Equal(0, race.Released());
 
         race.raceStart.StartButton();
         List<string> shown = new List<string>();
@@ -43,14 +33,14 @@ public class RaceTests
             if (shown.Count == 0 || shown[shown.Count - 1] != race.go321label.text)
                 shown.Add(race.go321label.text);
             if (race.go321label.alpha == 1)
-                Assert.Equal(0, Released());
+                Assert.Equal(0, race.Released());
         }
 
         Assert.Equal(new[] { "3", "2", "1", "GO" }, shown);
         Assert.Equal(0, race.go321label.alpha);
         Assert.Equal(1, race.controlspanel.alpha);
         Assert.Equal(0, race.startpanel.alpha);
-        Assert.Equal(5, Released());
+        Assert.Equal(5, race.Released());
     }
 
     [Fact]
@@ -63,15 +53,15 @@ public class RaceTests
         race.Enter("EnemyCars2", "bridge");
         race.Enter("EnemyCars2", "bridge");
         race.Enter("Spectator", "bridge");
-        Assert.Equal(new[] { 1, 0, 1, 0, 0 }, new[] { Waypoints(0), Waypoints(1), Waypoints(2), Waypoints(3), Waypoints(4) });
+        Assert.Equal(new[] { 1, 0, 1, 0, 0 }, race.Waypoints());
         Assert.Equal(1, LapCheckPoint.checkpointcounter);
 
         race.Enter("Player", "lap");
         race.Enter("EnemyCars2", "lap");
         race.Enter("Player", "bridge");
         race.Enter("EnemyCars2", "bridge");
-        Assert.Equal(2, Waypoints(0));
-        Assert.Equal(2, Waypoints(2));
+        Assert.Equal(2, race.Waypoints()[0]);
+        Assert.Equal(2, race.Waypoints()[2]);
         Assert.Equal(2, LapCheckPoint.checkpointcounter);
     }
 
